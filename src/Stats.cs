@@ -1,0 +1,32 @@
+using System;
+using System.Web;
+using System.Web.UI.WebControls;
+using System.Net;
+
+namespace CatalogManager
+{
+    public static class Stats
+    {
+        public static void Insert(SqlDataSource sds, String eventName)
+        {
+            String address = "";
+            if (HttpContext.Current.Request.ServerVariables[Properties.Settings.Default.ProxyVariables] != null &&
+                HttpContext.Current.Request.ServerVariables[Properties.Settings.Default.ProxyVariables] != "")
+            {
+                address = HttpContext.Current.Request.ServerVariables[Properties.Settings.Default.ProxyVariables].ToString();
+                address = address.Split(',').GetValue(0).ToString().Trim();
+            }
+            else
+            {
+                address = HttpContext.Current.Request.UserHostAddress;
+            }
+            sds.InsertCommand =
+                String.Format("INSERT INTO [TableStats] ([StatsNo], [EventName], [HostAddress], [HostName], [EventTime]) SELECT (SELECT ISNULL(MAX([StatsNo]), 0) + 1 FROM [TableStats]), '{0}', '{1}', '{2}', '{3}'",
+                eventName,
+                address.Replace("'", "''"),
+                (Dns.GetHostEntry(address).HostName).Replace("'", "''"),
+                DateTime.Now.ToString());
+            sds.Insert();
+        }
+    }
+}
