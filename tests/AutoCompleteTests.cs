@@ -15,7 +15,10 @@ namespace CatalogManager.Tests
         [Fact]
         public void CompletesMakersContainingTheTextMostFrequentFirst()
         {
-            site.Sql("INSERT INTO TableCatalog (CatalogNo, CatalogName, Maker) VALUES (101, 'a', 'Zeta Works'), (102, 'b', 'Zeta Audio'), (103, 'c', 'Zeta Audio'), (104, 'd', 'Other')");
+            site.AddCatalog("a", "Zeta Works");
+            site.AddCatalog("b", "Zeta Audio");
+            site.AddCatalog("c", "Zeta Audio");
+            site.AddCatalog("d", "Other");
             Assert.Equal("{\"d\":[\"Zeta Audio\",\"Zeta Works\"]}", site.Completions("eta", 10));
             Assert.Equal("{\"d\":[\"Zeta Audio\"]}", site.Completions("eta", 1));
         }
