@@ -40,7 +40,7 @@ namespace CatalogManager
             foreach (DataRow row in allData.Table.Rows)
             {
                 csvBuffer.Append("\"");
-                csvBuffer.Append(row[0].ToString());
+                csvBuffer.Append(row[0].ToString().Replace("\"", "\"\""));
                 for (Int32 i = 1; i < row.Table.Columns.Count; i++)
                 {
                     csvBuffer.Append("\",\"");

@@ -27,12 +27,12 @@ namespace CatalogManager.Tests
         [Fact]
         public void EachTableExportsClearsAndImportsItsRowsBack()
         {
-            site.AddStorage("X1-Shelf");
+            site.AddStorage("X1 \"Shelf\"");
             site.Open("SetCategory.aspx").Set("TextBoxCategory", "X1-Cat").Click("ButtonInsert");
             site.Open("SetMaybeMaker.aspx").Set("TextBoxMaker", "X1-Typo").Set("TextBoxMaybeMaker", "X1-Maker").Click("ButtonInsert");
-            string no = site.AddCatalog("X1-Name", "X1-Maker", "X1-Key", "X1-Shelf", true, "X1 \"quoted\", note");
-            foreach (var (key, file, row) in new[] { ("Catalog", "catalog", "\"" + no + "\",\"X1-Name\",\"X1-Maker\",\"X1-Key\",\"X1-Shelf\",\""),
-                ("Storage", "storage", "\"X1-Shelf\""), ("Category", "category", "\"X1-Cat\""), ("MaybeMaker", "maybe_maker", "\"X1-Typo\",\"X1-Maker\""),
+            string no = site.AddCatalog("X1-Name", "X1-Maker", "X1-Key", "X1 \"Shelf\"", true, "X1 \"quoted\", note");
+            foreach (var (key, file, row) in new[] { ("Catalog", "catalog", "\"" + no + "\",\"X1-Name\",\"X1-Maker\",\"X1-Key\",\"X1 \"\"Shelf\"\"\",\""),
+                ("Storage", "storage", "\"X1 \"\"Shelf\"\"\""), ("Category", "category", "\"X1-Cat\""), ("MaybeMaker", "maybe_maker", "\"X1-Typo\",\"X1-Maker\""),
                 ("Stats", "stats", "\"AddCatalog\",\"127.0.0.1\",\"localhost\",\"") })
             {
                 string csv = Export(key);
@@ -43,9 +43,9 @@ namespace CatalogManager.Tests
                 site.Open("Administration.aspx").Upload("Button" + key + "Import", "FileUpload" + key, csv);
                 Assert.Equal(csv, Export(key));
             }
-            Assert.Matches("^\"" + no + "\",\"X1-Name\",\"X1-Maker\",\"X1-Key\",\"X1-Shelf\",\"[^\"]+ [^\"]+\",\"[^\"]+ [^\"]+\",\"True\",\"X1 \"\"quoted\"\", note\"$",
+            Assert.Matches("^\"" + no + "\",\"X1-Name\",\"X1-Maker\",\"X1-Key\",\"X1 \"\"Shelf\"\"\",\"[^\"]+ [^\"]+\",\"[^\"]+ [^\"]+\",\"True\",\"X1 \"\"quoted\"\", note\"$",
                 Regex.Match(Export("Catalog"), "^\"" + no + "\",.*$", RegexOptions.Multiline).Value.TrimEnd());
-            Assert.Contains("|X1-Name|X1-Maker|X1-Key|X1-Shelf|x|X1 \"quoted\", note|", site.Search("X1-Name").Rows("GridViewCatalog")[0]);
+            Assert.Contains("|X1-Name|X1-Maker|X1-Key|X1 \"Shelf\"|x|X1 \"quoted\", note|", site.Search("X1-Name").Rows("GridViewCatalog")[0]);
         }
 
         [Fact]
