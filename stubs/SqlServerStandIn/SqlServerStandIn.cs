@@ -66,9 +66,13 @@ namespace SqlServerStandIn
                 }
                 String text = m.Value.Substring(1, m.Value.Length - 2);
                 DateTime time;
-                if (text == "True" || text == "False")
+                if (text == "True")
                 {
-                    return text == "True" ? "1" : "0";
+                    return "1";
+                }
+                if (text == "False")
+                {
+                    return "0";
                 }
                 if (DateTime.TryParseExact(text, "G", CultureInfo.CurrentCulture, DateTimeStyles.None, out time))
                 {
