@@ -20,9 +20,10 @@ namespace CatalogManager.Tests
             Form form = site.Open("AddCatalog.aspx").Set("TextBoxCatalogName", "A1-Name").Set("TextBoxMaker", "A1-Maker").Set("TextBoxKeyword", "A1-Key");
             string box = form.Html.Split("value=\"A1-Cat\"")[0].Split("name=\"").Last().Split('"')[0];
             Form added = form.Set(box, "A1-Cat").Click("ButtonAdd");
-            string no = site.Search("A1-Maker").Rows("GridViewCatalog").Single().Split('|')[1];
+            string row = site.Search("A1-Maker").Rows("GridViewCatalog").Single();
+            string no = row.Split('|')[1];
             Assert.Contains("カタログNo.「" + no + "」に追加しました。ファイルの保管場所は「c:\\/" + no + "」です。", added.Html);
-            Assert.Contains("|A1-Name|A1-Maker|A1-Cat A1-Key|", site.Search("A1-Maker").Rows("GridViewCatalog").Single());
+            Assert.Contains("|A1-Name|A1-Maker|A1-Cat A1-Key|", row);
         }
 
         [Fact]

@@ -49,16 +49,16 @@ namespace CatalogManager.Tests
             site.AddStorage("S2-Other");
             string first = site.AddCatalog("S2-First", "S2-Maker", "S2-Red", "S2-Shelf", true, "S2-Note");
             string second = site.AddCatalog("S2-Second", "S2-Maker", "S2-Blue", "S2-Other");
-            Form detail = site.Open("Default.aspx").Click("ButtonChangeDetailSearch").Set("TextBoxMaker", "S2-Maker");
-            Assert.Equal(2, detail.Click("ButtonDetailSearch").Rows("GridViewCatalog").Count);
+            Form Detail() => site.Open("Default.aspx").Click("ButtonChangeDetailSearch").Set("TextBoxMaker", "S2-Maker");
+            Assert.Equal(2, Detail().Click("ButtonDetailSearch").Rows("GridViewCatalog").Count);
             foreach (var (field, value, no) in new[] { ("TextBoxCatalogNo", first, first), ("TextBoxCatalogName", "Second", second),
                 ("TextBoxKeyword", "Red", first), ("DropDownListStorage", "S2-Shelf", first), ("DropDownListProtect", "1", first),
                 ("DropDownListProtect", "0", second), ("TextBoxNote", "S2-Note", first) })
             {
-                Form result = site.Open("Default.aspx").Click("ButtonChangeDetailSearch").Set("TextBoxMaker", "S2-Maker").Set(field, value).Click("ButtonDetailSearch");
+                Form result = Detail().Set(field, value).Click("ButtonDetailSearch");
                 Assert.Equal(new[] { no }, result.Rows("GridViewCatalog").Select(r => r.Split('|')[1]));
             }
-            Form picked = detail.Set("TextBoxMaker", "").Set("DropDownListMaker", "S2-Maker").Click("ButtonDetailSearch");
+            Form picked = Detail().Set("TextBoxMaker", "").Set("DropDownListMaker", "S2-Maker").Click("ButtonDetailSearch");
             Assert.Equal(2, picked.Rows("GridViewCatalog").Count);
             Form cleared = picked.Click("ButtonDetailClear");
             Assert.Equal(new[] { "", "", "" }, new[] { "TextBoxMaker", "DropDownListMaker", "DropDownListProtect" }.Select(f => cleared.Fields[f]));
