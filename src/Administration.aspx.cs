@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Text;
 using System.Data;
+using System.Data.Common;
 using System.Linq;
 using System.Reflection;
 using System.Web;
@@ -76,36 +77,52 @@ namespace CatalogManager
 
             // テンポラリ
             String temp = Path.GetTempFileName();
-
-            // アップロードファイルを書き込み
-            HttpPostedFile postedFile = fileUpload.PostedFile;
-            postedFile.SaveAs(temp);
-
-            // テーブルから削除
-            sds.DeleteCommand = String.Format("DELETE FROM [{0}]", tableName);
-            sds.Delete();
-
-            // インポート
-            using (TextFieldParser parser = new TextFieldParser(temp, Encoding.UTF8))
+            try
             {
-                parser.TextFieldType = FieldType.Delimited;
-                parser.SetDelimiters(",");
-                while (parser.EndOfData == false)
+                // アップロードファイルを書き込み
+                HttpPostedFile postedFile = fileUpload.PostedFile;
+                postedFile.SaveAs(temp);
+
+                // 削除とインポートをひとつのトランザクションで行い、途中で失敗したら元のデータに戻す
+                DbProviderFactory factory = DbProviderFactories.GetFactory(sds.ProviderName);
+                using (DbConnection connection = factory.CreateConnection())
                 {
-                    // レコードを文字列型配列に代入
-                    string[] columns = parser.ReadFields();
-                    for (Int32 i = 0; i < columns.Length; i++)
+                    connection.ConnectionString = sds.ConnectionString;
+                    connection.Open();
+                    DbCommand command = factory.CreateCommand();
+                    command.Connection = connection;
+                    command.Transaction = connection.BeginTransaction();
+
+                    // テーブルから削除
+                    command.CommandText = String.Format("DELETE FROM [{0}]", tableName);
+                    command.ExecuteNonQuery();
+
+                    // インポート
+                    using (TextFieldParser parser = new TextFieldParser(temp, Encoding.UTF8))
                     {
-                        // シングルクォートを２つに増やしてエスケープしておく
-                        columns[i] = columns[i].Replace("'", "''");
+                        parser.TextFieldType = FieldType.Delimited;
+                        parser.SetDelimiters(",");
+                        while (parser.EndOfData == false)
+                        {
+                            // レコードを文字列型配列に代入
+                            string[] columns = parser.ReadFields();
+                            for (Int32 i = 0; i < columns.Length; i++)
+                            {
+                                // シングルクォートを２つに増やしてエスケープしておく
+                                columns[i] = columns[i].Replace("'", "''");
+                            }
+                            command.CommandText = String.Format("INSERT INTO [{0}] VALUES ('{1}')", tableName, String.Join("','", columns));
+                            command.ExecuteNonQuery();
+                        }
                     }
-                    this.sdsCatalog.InsertCommand = String.Format("INSERT INTO [{0}] VALUES ('{1}')", tableName, String.Join("','", columns));
-                    this.sdsCatalog.Insert();
+                    command.Transaction.Commit();
                 }
             }
-
-            // テンポラリ消す
-            File.Delete(temp);
+            finally
+            {
+                // テンポラリ消す
+                File.Delete(temp);
+            }
         }
 
         protected void Clear(String tableName, SqlDataSource sds)

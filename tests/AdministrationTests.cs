@@ -49,11 +49,13 @@ namespace CatalogManager.Tests
         }
 
         [Fact]
-        public void ImportWithNoFileChangesNothing()
+        public void ImportWithNoFileOrWithARowThatFailsChangesNothing()
         {
             site.AddStorage("X2-Shelf");
             string before = Export("Storage");
             site.Open("Administration.aspx").Upload("ButtonStorageImport", "FileUploadStorage", null);
+            Assert.Equal(before, Export("Storage"));
+            site.Open("Administration.aspx").Upload("ButtonStorageImport", "FileUploadStorage", "\"X2-New\"\n\"X2-A\",\"X2-B\"\n");
             Assert.Equal(before, Export("Storage"));
             Assert.Contains("X2-Shelf", before);
         }
