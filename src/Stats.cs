@@ -2,6 +2,7 @@ using System;
 using System.Web;
 using System.Web.UI.WebControls;
 using System.Net;
+using System.Net.Sockets;
 
 namespace CatalogManager
 {
@@ -20,11 +21,20 @@ namespace CatalogManager
             {
                 address = HttpContext.Current.Request.UserHostAddress;
             }
+            String hostName = address;
+            try
+            {
+                hostName = Dns.GetHostEntry(address).HostName;
+            }
+            catch (SocketException)
+            {
+                // 逆引きできないときはアドレスのまま
+            }
             sds.InsertCommand =
                 String.Format("INSERT INTO [TableStats] ([StatsNo], [EventName], [HostAddress], [HostName], [EventTime]) SELECT (SELECT ISNULL(MAX([StatsNo]), 0) + 1 FROM [TableStats]), '{0}', '{1}', '{2}', '{3}'",
                 eventName,
                 address.Replace("'", "''"),
-                (Dns.GetHostEntry(address).HostName).Replace("'", "''"),
+                hostName.Replace("'", "''"),
                 DateTime.Now.ToString());
             sds.Insert();
         }

@@ -65,8 +65,18 @@ namespace CatalogManager.Tests
         {
             site.Search("X3-Anything");
             site.Open("Default.aspx").Click("ButtonChangeDetailSearch").Click("ButtonDetailSearch");
+            site.Client.DefaultRequestHeaders.Add("Client-IP", "unknown");
+            try
+            {
+                site.Search("X3-Anything");
+            }
+            finally
+            {
+                site.Client.DefaultRequestHeaders.Remove("Client-IP");
+            }
             string stats = Export("Stats");
             Assert.Matches("\"SimpleSearch\",\"127.0.0.1\",\"localhost\",\"[^\"]+\"\\r?\\n\"\\d+\",\"DetailSearch\"", stats);
+            Assert.Contains("\"SimpleSearch\",\"unknown\",\"unknown\",", stats);
         }
     }
 }
