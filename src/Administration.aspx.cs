@@ -60,11 +60,11 @@ namespace CatalogManager
             Response.ContentType = "application/octet-stream";
             Response.AddHeader("Content-Disposition", "attachment; filename = " + fileName + "_" + DateTime.Now.ToString("yyyyMMdd_HHmmss") + ".csv");
             Response.Flush();
-            Response.WriteFile(temp);
-            Response.End();
+            Response.WriteFile(temp, true);
 
             // テンポラリ消す
             File.Delete(temp);
+            Response.End();
         }
 
         protected void Import(String tableName, FileUpload fileUpload, SqlDataSource sds)
