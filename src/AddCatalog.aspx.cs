@@ -46,7 +46,7 @@ namespace CatalogManager
             }
             
             // カタログに登録
-            sdsCatalog.InsertCommand = "INSERT INTO [TableCatalog] ([CatalogNo], [CatalogName], [Maker], [Keyword], [Storage], [UpdatedTime], [CreatedTime], [Protect], [Note]) SELECT (SELECT ISNULL(MAX([CatalogNo]), 0) + 1 FROM [TableCatalog]), '" + TextBoxCatalogName.Text.Replace("'", "''") + "', '" + TextBoxMaker.Text.Replace("'", "''") + "', '" + categoryString + TextBoxKeyword.Text.Replace("'", "''") + "', '" + DropDownListStorage.Text.Replace("'", "''") + "', '" + DateTime.Now.ToString() + "', '" + DateTime.Now.ToString() + "', '" + CheckBoxProtect.Checked.ToString() + "', '" + TextBoxNote.Text.Replace("'", "''") + "'";
+            sdsCatalog.InsertCommand = "INSERT INTO [TableCatalog] ([CatalogNo], [CatalogName], [Maker], [Keyword], [Storage], [UpdatedTime], [CreatedTime], [Protect], [Note]) SELECT (SELECT ISNULL(MAX([CatalogNo]), 0) + 1 FROM [TableCatalog]), '" + TextBoxCatalogName.Text.Replace("'", "''") + "', '" + TextBoxMaker.Text.Replace("'", "''") + "', '" + categoryString + TextBoxKeyword.Text.Replace("'", "''") + "', '" + DropDownListStorage.Text.Replace("'", "''") + "', '" + DateTime.Now.ToString("s") + "', '" + DateTime.Now.ToString("s") + "', '" + CheckBoxProtect.Checked.ToString() + "', '" + TextBoxNote.Text.Replace("'", "''") + "'";
             sdsCatalog.Insert();
 
             // 使用した保管場所を保存

@@ -17,7 +17,7 @@ namespace CatalogManager
 
         protected void ButtonMove_Click(object sender, EventArgs e)
         {
-            sdsCatalog.UpdateCommand = "UPDATE [TableCatalog] SET [Storage] = '" + DropDownListDestStorage.Text.Replace("'", "''") + "', [UpdatedTime] = '" + DateTime.Now.ToString() + "' WHERE [Storage] = '" + DropDownListSourceStorage.Text.Replace("'", "''") + "'";
+            sdsCatalog.UpdateCommand = "UPDATE [TableCatalog] SET [Storage] = '" + DropDownListDestStorage.Text.Replace("'", "''") + "', [UpdatedTime] = '" + DateTime.Now.ToString("s") + "' WHERE [Storage] = '" + DropDownListSourceStorage.Text.Replace("'", "''") + "'";
             sdsCatalog.Update();
 
             // 統計

@@ -35,7 +35,7 @@ namespace CatalogManager
                 eventName,
                 address.Replace("'", "''"),
                 hostName.Replace("'", "''"),
-                DateTime.Now.ToString());
+                DateTime.Now.ToString("s"));
             sds.Insert();
         }
     }

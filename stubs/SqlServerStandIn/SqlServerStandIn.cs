@@ -2,7 +2,7 @@
 // このプログラムが送る T-SQL を SQLite 向けに書き換えて Mono.Data.Sqlite で実行する。
 // 書き換え: SELECT TOP n ... → SELECT ... LIMIT n、ISNULL( → IFNULL(、
 // 型付きの列に書かれる文字列リテラルを SQL Server と同じく変換 ('True'/'False' → 1/0、
-// DateTime.Now.ToString() の書式の日時 → ISO 形式)。
+// 現在のカルチャの書式の日時 (エクスポートした CSV の日時) → ISO 形式)。
 using System;
 using System.Data;
 using System.Data.Common;
