@@ -14,8 +14,8 @@ namespace CatalogManager
             if (HttpContext.Current.Request.ServerVariables[Properties.Settings.Default.ProxyVariables] != null &&
                 HttpContext.Current.Request.ServerVariables[Properties.Settings.Default.ProxyVariables] != "")
             {
-                address = HttpContext.Current.Request.ServerVariables[Properties.Settings.Default.ProxyVariables].ToString();
-                address = address.Split(',').GetValue(0).ToString().Trim();
+                address = HttpContext.Current.Request.ServerVariables[Properties.Settings.Default.ProxyVariables];
+                address = address.Split(',')[0].Trim();
             }
             else
             {
